@@ -28,6 +28,7 @@ namespace VSStoTFS2010Converter
         {
             get
             {
+                BuildProjectXMLDocumentFile();
                 if (ProjectXMLDocument != null) return ProjectXMLDocument.DocumentElement.SelectSingleNode("SourceControlConverter").OuterXml;
                 return null;
             }
@@ -48,6 +49,7 @@ namespace VSStoTFS2010Converter
         {
             get
             {
+                BuildProjectXMLDocumentFile();
                 if (ProjectXMLDocument != null) return ProjectXMLDocument.DocumentElement.SelectSingleNode("UserMappings").OuterXml;
                 return null;
             }
@@ -143,6 +145,7 @@ namespace VSStoTFS2010Converter
             if (!string.IsNullOrEmpty(DestinationTFSCollectionURL))
             {
                 URL = new Uri(DestinationTFSCollectionURL);
+                ProjectXMLDocument.DocumentElement.SelectSingleNode("SourceControlConverter/Settings/TeamFoundationServer/@protocol").InnerText = URL.Scheme;
                 ProjectXMLDocument.DocumentElement.SelectSingleNode("SourceControlConverter/Settings/TeamFoundationServer/@name").InnerText = URL.DnsSafeHost;
                 ProjectXMLDocument.DocumentElement.SelectSingleNode("SourceControlConverter/Settings/TeamFoundationServer/@port").InnerText = URL.Port.ToString();
                 ProjectXMLDocument.DocumentElement.SelectSingleNode("SourceControlConverter/Settings/TeamFoundationServer/@collection").InnerText = URL.PathAndQuery;

@@ -105,6 +105,7 @@ namespace VSStoTFS2010Converter
             this.txtSourceVSSDatabaseFolder.Name = "txtSourceVSSDatabaseFolder";
             this.txtSourceVSSDatabaseFolder.Size = new System.Drawing.Size(360, 20);
             this.txtSourceVSSDatabaseFolder.TabIndex = 0;
+            this.txtSourceVSSDatabaseFolder.TextChanged += new System.EventHandler(this.FormData_Changed);
             // 
             // txtSQLServerName
             // 
@@ -112,6 +113,7 @@ namespace VSStoTFS2010Converter
             this.txtSQLServerName.Name = "txtSQLServerName";
             this.txtSQLServerName.Size = new System.Drawing.Size(153, 20);
             this.txtSQLServerName.TabIndex = 1;
+            this.txtSQLServerName.TextChanged += new System.EventHandler(this.FormData_Changed);
             // 
             // txtDestinationTFSURL
             // 
@@ -119,6 +121,7 @@ namespace VSStoTFS2010Converter
             this.txtDestinationTFSURL.Name = "txtDestinationTFSURL";
             this.txtDestinationTFSURL.Size = new System.Drawing.Size(441, 20);
             this.txtDestinationTFSURL.TabIndex = 4;
+            this.txtDestinationTFSURL.TextChanged += new System.EventHandler(this.FormData_Changed);
             // 
             // txtOutputFile
             // 
@@ -126,6 +129,7 @@ namespace VSStoTFS2010Converter
             this.txtOutputFile.Name = "txtOutputFile";
             this.txtOutputFile.Size = new System.Drawing.Size(360, 20);
             this.txtOutputFile.TabIndex = 7;
+            this.txtOutputFile.TextChanged += new System.EventHandler(this.FormData_Changed);
             // 
             // label1
             // 
@@ -205,6 +209,7 @@ namespace VSStoTFS2010Converter
             this.dgProjectMap.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             this.dgProjectMap.Size = new System.Drawing.Size(597, 193);
             this.dgProjectMap.TabIndex = 0;
+            this.dgProjectMap.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.FormData_Changed);
             // 
             // Column1
             // 
@@ -253,6 +258,7 @@ namespace VSStoTFS2010Converter
             this.dgUserMap.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             this.dgUserMap.Size = new System.Drawing.Size(597, 148);
             this.dgUserMap.TabIndex = 0;
+            this.dgUserMap.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.FormData_Changed);
             // 
             // Column3
             // 
@@ -344,6 +350,7 @@ namespace VSStoTFS2010Converter
             this.txtSourceVSSUsername.Name = "txtSourceVSSUsername";
             this.txtSourceVSSUsername.Size = new System.Drawing.Size(146, 20);
             this.txtSourceVSSUsername.TabIndex = 21;
+            this.txtSourceVSSUsername.TextChanged += new System.EventHandler(this.FormData_Changed);
             // 
             // txtSourceVSSPassword
             // 
@@ -352,6 +359,7 @@ namespace VSStoTFS2010Converter
             this.txtSourceVSSPassword.PasswordChar = '*';
             this.txtSourceVSSPassword.Size = new System.Drawing.Size(153, 20);
             this.txtSourceVSSPassword.TabIndex = 23;
+            this.txtSourceVSSPassword.TextChanged += new System.EventHandler(this.FormData_Changed);
             // 
             // label7
             // 

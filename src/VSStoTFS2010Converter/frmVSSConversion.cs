@@ -84,12 +84,20 @@ namespace VSStoTFS2010Converter
             {
                 Text = "New VSS Conversion" + " - " + frmMain.ActiveMainForm.Text;
             }
+            // Filling in the defaults and the loaded conversion is no edit.
+            HasUnsavedChanges = false;
         }
 
         public frmVSSConversion()
         {
             InitializeComponent();
             SetFormDefaults();
+            HasUnsavedChanges = false;
+        }
+
+        private void FormData_Changed(object sender, EventArgs e)
+        {
+            HasUnsavedChanges = true;
         }
 
         private void btnSourceVSSBrowse_Click(object sender, EventArgs e)
@@ -170,6 +178,7 @@ namespace VSStoTFS2010Converter
                 // file matches what is on screen.
                 SetVSSConversionData();
                 VSSConversionData.Save(FileName);
+                HasUnsavedChanges = false;
 
                 // Later Save clicks reuse this file without asking again.
                 ProjectFile = FileName;
