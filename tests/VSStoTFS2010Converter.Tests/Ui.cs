@@ -68,7 +68,7 @@ namespace VSStoTFS2010Converter.Tests
         public static void Call(object Window, string Method, params object[] Arguments)
         {
             MethodInfo Handler = Window.GetType().GetMethod(Method, BindingFlags.Instance | BindingFlags.NonPublic);
-            Handler.Invoke(Window, Handler.GetParameters().Length == 0 ? null : (Arguments.Length > 0 ? Arguments : new object[] { null, EventArgs.Empty }));
+            Handler.Invoke(Window, Arguments.Length > 0 ? Arguments : new object[] { null, EventArgs.Empty });
         }
 
         public static T Opened<T>() where T : Form
