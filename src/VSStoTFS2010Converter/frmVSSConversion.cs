@@ -230,6 +230,7 @@ namespace VSStoTFS2010Converter
                 }
                 finally
                 {
+                    Database.Close();
                     Database = null;
                 }
             }
@@ -383,21 +384,21 @@ namespace VSStoTFS2010Converter
             DialogResult Result = MessageBox.Show("Clear logs before performing migration?", "Clear logs?", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
             if (Result != DialogResult.Cancel)
             {
-                if (File.Exists(VSSConversionData.OutputFile))
-                {
-                    File.Delete(VSSConversionData.OutputFile);
-                }
-
-                if (Result == DialogResult.Yes)
-                {
-                    File.Delete(Path.Combine(Settings.Default.TempFolderPath, "VSSConverter.log"));
-                    File.Delete(Path.Combine(Settings.Default.TempFolderPath, "ConverterErrors.txt"));
-                }
-
-                // This confirmation comes after the output and logs are already deleted. Answering
-                // No does not bring them back.
+                // The output and logs are deleted only after this confirmation, so answering No
+                // keeps them.
                 if (MessageBox.Show("Are you sure you want to begin the migration?" + Environment.NewLine + Environment.NewLine + "This application may become unresponsive during the migration process, but it is still running.  Do NOT kill the process until it has completed.", "Confirm Migration Start", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                 {
+                    if (File.Exists(VSSConversionData.OutputFile))
+                    {
+                        File.Delete(VSSConversionData.OutputFile);
+                    }
+
+                    if (Result == DialogResult.Yes)
+                    {
+                        File.Delete(Path.Combine(Settings.Default.TempFolderPath, "VSSConverter.log"));
+                        File.Delete(Path.Combine(Settings.Default.TempFolderPath, "ConverterErrors.txt"));
+                    }
+
                     System.Diagnostics.Process SourceControlConverter = new System.Diagnostics.Process();
                     SourceControlConverter.StartInfo = new System.Diagnostics.ProcessStartInfo(Path.Combine(Settings.Default.VSSConverterAppFolderPath, "VSSConverter.exe"), "migrate \"" + SourceControlSettingsPath + "\"");
                     SourceControlConverter.StartInfo.WorkingDirectory = Settings.Default.TempFolderPath;

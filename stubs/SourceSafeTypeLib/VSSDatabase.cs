@@ -74,6 +74,15 @@ namespace SourceSafeTypeLib
             DatabaseUsers = new VSSUsers(Users);
         }
 
+        /// <summary>
+        /// Ends the session of the last Open: its users and current project are let go.
+        /// </summary>
+        public void Close()
+        {
+            DatabaseUsers = null;
+            DatabaseCurrentProject = null;
+        }
+
         private static string ToLocalPath(string WindowsPath)
         {
             return WindowsPath.Replace('\\', Path.DirectorySeparatorChar);
