@@ -137,7 +137,7 @@ namespace VSStoTFS2010Converter
             {
                 // Rows whose first cell is empty or null are skipped, so the grid's blank
                 // new-entry row never reaches the map.
-                if (Convert.ToBoolean(dr.DataGridView.Rows.Count > 0) && Convert.ToBoolean(dr.Cells[0] != null) && Convert.ToBoolean(dr.Cells[0].Value != null) && dr.Cells[0].Value.ToString().Length > 0)
+                if (dr.DataGridView.Rows.Count > 0 && dr.Cells[0] != null && dr.Cells[0].Value != null && dr.Cells[0].Value.ToString().Length > 0)
                 {
                     // A blank target cell is stored as null rather than as an empty string.
                     VSSConversionData.ProjectMap.Add(dr.Cells[0].Value.ToString(), ((dr.Cells[1] != null && dr.Cells[1].Value != null) ? dr.Cells[1].Value.ToString() : null));
@@ -147,7 +147,7 @@ namespace VSStoTFS2010Converter
             VSSConversionData.UserMap.Clear();
             foreach (DataGridViewRow dr in dgUserMap.Rows)
             {
-                if (Convert.ToBoolean(dr.DataGridView.Rows.Count > 0) && Convert.ToBoolean(dr.Cells[0] != null) && Convert.ToBoolean(dr.Cells[0].Value != null) && dr.Cells[0].Value.ToString().Length > 0)
+                if (dr.DataGridView.Rows.Count > 0 && dr.Cells[0] != null && dr.Cells[0].Value != null && dr.Cells[0].Value.ToString().Length > 0)
                 {
                     VSSConversionData.UserMap.Add(dr.Cells[0].Value.ToString(), ((dr.Cells[1] != null && dr.Cells[1].Value != null) ? dr.Cells[1].Value.ToString() : null));
                 }
@@ -264,7 +264,7 @@ namespace VSStoTFS2010Converter
                     // Rows with an empty VSS user are skipped, which includes the grid's blank
                     // new-entry row. The admin and guest accounts are also skipped, whatever their
                     // case.
-                    if (Convert.ToBoolean(dr.DataGridView.Rows.Count > 0) && Convert.ToBoolean(dr.Cells[0] != null) && Convert.ToBoolean(dr.Cells[0].Value != null) && dr.Cells[0].Value.ToString().Length > 0 && string.Compare(dr.Cells[0].Value.ToString(), "admin", StringComparison.InvariantCultureIgnoreCase) != 0 && string.Compare(dr.Cells[0].Value.ToString(), "guest", StringComparison.InvariantCultureIgnoreCase) != 0)
+                    if (dr.DataGridView.Rows.Count > 0 && dr.Cells[0] != null && dr.Cells[0].Value != null && dr.Cells[0].Value.ToString().Length > 0 && string.Compare(dr.Cells[0].Value.ToString(), "admin", StringComparison.InvariantCultureIgnoreCase) != 0 && string.Compare(dr.Cells[0].Value.ToString(), "guest", StringComparison.InvariantCultureIgnoreCase) != 0)
                     {
                         // Unless overwriting is chosen, only rows whose target is empty or
                         // whitespace are filled, so mappings the user typed are kept.
@@ -320,7 +320,7 @@ namespace VSStoTFS2010Converter
             xml = null;
 
             string SourceControlSettingsPath = Path.Combine(Settings.Default.TempFolderPath, "Settings.xml");
-            xml = File.CreateText(Path.Combine(Settings.Default.TempFolderPath, "Settings.xml"));
+            xml = File.CreateText(SourceControlSettingsPath);
             xml.Write(VSSConversionData.GetSourceControlConverterXML(UserMappingXMLPath));
             xml.Close();
             xml.Dispose();
